@@ -159,7 +159,7 @@ namespace AlveNix.Mellalio.Common.NetworkMonitoring
 
             // An exact type match is required, so a subclass instance is never equal to a base
             // instance.
-            if (obj.GetType() != typeof(SnmpDeviceStruct))
+            if (obj.GetType() != GetType())
             {
                 return false;
             }

@@ -47,7 +47,7 @@ namespace AlveNix.Mellalio.Common.NetworkMonitoring
                 return true;
             }
 
-            if (obj.GetType() != typeof(SnmpMonitorStruct))
+            if (obj.GetType() != GetType())
             {
                 return false;
             }

@@ -82,7 +82,7 @@ namespace AlveNix.Mellalio.Common.NetworkMonitoring
                 return true;
             }
 
-            if (obj.GetType() != typeof(SnmpRuleStruct))
+            if (obj.GetType() != GetType())
             {
                 return false;
             }
