@@ -35,6 +35,7 @@ namespace UnitTests
             Assert.Equal(SnmpDeviceStatus.Offline, new SnmpDeviceStruct().Status);
             Assert.Equal(SnmpDeviceStatus.Offline, new SnmpDeviceStruct { Monitors = null }.Status);
             Assert.Equal(SnmpDeviceStatus.Offline, Device(new SnmpRuleStruct(), new SnmpRuleStruct { Current = "", Error = "" }).Status);
+            Assert.Equal(SnmpDeviceStatus.Offline, Device(null, new SnmpRuleStruct()).Status);
         }
 
         [Fact]
@@ -42,6 +43,7 @@ namespace UnitTests
         {
             Assert.Equal(SnmpDeviceStatus.Online, Device(new SnmpRuleStruct(), new SnmpRuleStruct { Current = "5" }).Status);
             Assert.Equal(SnmpDeviceStatus.Online, Device(new SnmpRuleStruct { Error = "timeout" }).Status);
+            Assert.Equal(SnmpDeviceStatus.Online, Device(null, new SnmpRuleStruct { Current = "5" }).Status);
             Assert.Equal(SnmpDeviceStatus.Alert, Device(new SnmpRuleStruct { Current = "5" }, new SnmpRuleStruct { InAlert = true }).Status);
         }
 

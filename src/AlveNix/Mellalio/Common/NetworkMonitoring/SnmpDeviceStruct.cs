@@ -44,7 +44,7 @@ namespace AlveNix.Mellalio.Common.NetworkMonitoring
                     
                     // Alert wins over everything: one monitor in alert makes the whole device
                     // Alert, whatever the others report.
-                    if (Monitors.Any(i => i.Rule.InAlert))
+                    if (Monitors.Any(i => i.Rule != null && i.Rule.InAlert))
                     {
                         status = SnmpDeviceStatus.Alert;
                     }
@@ -52,7 +52,8 @@ namespace AlveNix.Mellalio.Common.NetworkMonitoring
                     {
                         // Offline only when every monitor has neither a current value nor an
                         // error. A single error still counts as a reply and gives Online.
-                        if (Monitors.All(i => string.IsNullOrEmpty(i.Rule.Current) && string.IsNullOrEmpty(i.Rule.Error)))
+                        // A monitor with no rule has neither.
+                        if (Monitors.All(i => i.Rule == null || (string.IsNullOrEmpty(i.Rule.Current) && string.IsNullOrEmpty(i.Rule.Error))))
                         {
                             status = SnmpDeviceStatus.Offline;
                         }
